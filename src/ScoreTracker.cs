@@ -19,6 +19,7 @@ public class ScoreTracker : MonoBehaviour //same as player controller but a test
 		rb = GetComponent<Rigidbody>();
 		gameover = false;
 		score = 0;
+		hiscore = PlayerPrefs.GetInt ("hiscore");
 		player = GameObject.FindGameObjectWithTag ("player");
 	}
 	
