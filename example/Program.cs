@@ -29,17 +29,18 @@ public static class Program
 				return;
 			Input.axes["Vertical"] = (words.Contains ("up") ? 1 : 0) - (words.Contains ("down") ? 1 : 0);
 			Input.axes["Horizontal"] = (words.Contains ("right") ? 1 : 0) - (words.Contains ("left") ? 1 : 0);
+			Input.down.Clear ();
+			foreach (var word in words)
+				if (Enum.TryParse (word, true, out KeyCode key)) //space, p, g and z
+					Input.down.Add (key);
 			for (int i = 0; i < frames; i++)
 			{
-				Input.down.Clear ();
-				foreach (var word in words)
-					if (i == 0 && Enum.TryParse (word, true, out KeyCode key)) //space, p, g and z in the first frame
-						Input.down.Add (key);
 				Send ("FixedUpdate");
 				if (ball != null)
 					Step ();
 				Send ("Update");
 				Send ("LateUpdate");
+				Input.down.Clear (); //pressed down in the first frame only
 			}
 			Console.WriteLine (Screen ());
 		}
