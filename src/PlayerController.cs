@@ -20,6 +20,7 @@ public class PlayerController : MonoBehaviour
 	private Vector3 movement; //makes it so you can move
 	private bool gameover; //used to check if game is over and stop score tracking
 	private bool stop; //checks if you died
+	private bool jumpPressed; //space was pressed since the last physics step
 
 	void Start ()
 	{
@@ -46,6 +47,10 @@ public class PlayerController : MonoBehaviour
 			canJump = true;
 		}
 	}
+	void Update () //key presses are read every frame, as a frame may have no physics step
+	{
+		jumpPressed |= Input.GetKeyDown (KeyCode.Space);
+	}
 	void FixedUpdate () 
 	{
 		//Move player inputs for things like controller, but there is only keyboard
@@ -64,12 +69,13 @@ public class PlayerController : MonoBehaviour
 			up = 0f;
 			JumpTimer = 0f;
 		}
-		if (Input.GetKeyDown (KeyCode.Space) && canJump) //checks if you have pressed space bar and are on the ground
+		if (jumpPressed && canJump) //checks if you have pressed space bar and are on the ground
 		{
 			up = 10f; //sets jump strenth to 10
 			Jumping = true;//leglaizes jump
 			canJump = false;//if u are already jumpting then it will let you keep jumping which was not intended
 		}
+		jumpPressed = false;
 		if (!canJump && !Jumping)  //if in the air still keep some movement
 		{
 			wallStickiness = 0.1f;

@@ -25,8 +25,14 @@ public class GameTests
 	[Fact]
 	public void JumpsOnlyFromTheFloor ()
 	{
-		var lines = Run ("play\n5 space\n5 space\n100\n5 space").Select (l => l.Split (" | ")[1]);
-		Assert.Equal (new[] { "ball (0.0, 0.5, 0.0)", "ball (0.0, 0.8, 0.0)", "ball (0.0, 1.2, 0.0)", "ball (0.0, 0.5, 0.0)", "ball (0.0, 0.8, 0.0)" }, lines);
+		var lines = Run ("play\n5 space\n5 space\n100\n5 space\n100").Select (l => l.Split (" | ")[1]);
+		Assert.Equal (new[] { "ball (0.0, 0.5, 0.0)", "ball (0.0, 0.7, 0.0)", "ball (0.0, 1.1, 0.0)", "ball (0.0, 0.5, 0.0)", "ball (0.0, 0.7, 0.0)", "ball (0.0, 0.5, 0.0)" }, lines);
+		var ball = GameObject.scene.First (o => o.GetComponent<PlayerController> () != null);
+		Input.down.Add (KeyCode.Space); //pressed in a frame with no physics step
+		ball.SendMessage ("Update");
+		Input.down.Clear ();
+		ball.SendMessage ("FixedUpdate");
+		Assert.True (ball.GetComponent<Rigidbody> ().velocity.y > 0);
 	}
 
 	[Fact]
