@@ -32,12 +32,12 @@ public class ScoreTracker : MonoBehaviour //same as player controller but a test
 			scoreText.text = "Score: " + score.ToString(); //displays
 		}
 		print ("score"+ score);
-		IncrementScore ();
+		SetHiScore ();
 		if (rb.position.y < -10f) { //when u r dead it should stop doing score stuff
 			gameover = true;
 		}
 	}
-	void IncrementScore() //sets hiscores and displays
+	void SetHiScore() //sets hiscores and displays
 	{
 		if (score > hiscore) {
 			hiscore = score;
